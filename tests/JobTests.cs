@@ -31,7 +31,12 @@ public class JobTests
 		return component;
 	}
 
-	static GameObject Obj(bool active = true) => Make<Collider>(active: active).gameObject;
+	static GameObject Obj(bool active = true)
+	{
+		GameObject made = new GameObject("Object");
+		made.SetActive(active);
+		return made;
+	}
 
 	static GameObject[] Objs(int count) => Enumerable.Range(0, count).Select(i => Obj()).ToArray();
 
