@@ -22,8 +22,8 @@ public class ControlSwitcher : MonoBehaviour {
 
 	void setDefault()
 	{
-		// Always starts from the first control, overriding the index set from currentControl.
-		controlIndex=0;
+		// Starts from the control that currentControl names, 1 being the first.
+		controlIndex=currentControl-1;
 		DisableAllControls();
 		activateCurrentControl();
 	}

@@ -41,13 +41,14 @@ public class WheelHitCheck : MonoBehaviour {
 				timeBar.transform.localScale=new Vector3(timer/parkingTime,1,1);
 			}
 			// A coroutine starts on each parked frame. Each one rechecks hitTest after parkingTime
-			// and enables objectToEnale if the car is still parked.
+			// and enables objectToEnale if the car is still parked; leaving the spot stops them.
 			StartCoroutine(checkAfterDelay(parkingTime));
 		}
 		else
 		{
 			timer=parkingTime;
 			timeBar.SetActive(false);
+			StopAllCoroutines();
 		}
 	}
 

@@ -183,15 +183,14 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ControlSwitcherStartsOnTheFirstAndWraps()
+	public void ControlSwitcherStartsOnTheConfiguredControlAndWraps()
 	{
 		GameObject[] controls = Objs(3);
 		ControlSwitcher switcher = Make<ControlSwitcher>(c => { c.controls = controls; c.currentControl = 2; });
 		Frames();
-		Assert.Equal(new[] { true, false, false }, Shown(controls));
-		switcher.SwitchControl();
 		Assert.Equal(new[] { false, true, false }, Shown(controls));
 		switcher.SwitchControl();
+		Assert.Equal(new[] { false, false, true }, Shown(controls));
 		switcher.SwitchControl();
 		Assert.Equal(new[] { true, false, false }, Shown(controls));
 	}
@@ -274,6 +273,15 @@ public class JobTests
 		Park(vehicle, spot);
 		Frames(1, 0.25f);
 		Assert.Equal(0.75f, vehicle.timeBar.transform.localScale.x, 3);
+
+		// Off the spot for a frame and back when the check of the earlier frame runs: not yet parked long enough.
+		Park(vehicle, Make<Collider>(tag: "Road"));
+		Frames(1, 0.25f);
+		Park(vehicle, spot);
+		Frames(3, 0.25f);
+		Assert.False(success.activeSelf);
+		Frames(2, 0.25f);
+		Assert.True(success.activeSelf);
 	}
 
 	static successScript SuccessDialog(VehicalManager manager) => Make<successScript>(s =>
