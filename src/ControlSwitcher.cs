@@ -22,8 +22,6 @@ public class ControlSwitcher : MonoBehaviour {
 
 	void setDefault()
 	{
-		// Starts from the control that currentControl names, 1 being the first.
-		controlIndex=currentControl-1;
 		DisableAllControls();
 		activateCurrentControl();
 	}
