@@ -35,17 +35,17 @@ public class SubObjectiveTrigger : MonoBehaviour {
 
 		if(levelObject.GetType().Name=="RemoveIceObjective")
 		{
-			RemoveIceObjective temp=subObjective.GetComponent<RemoveIceObjective>();
-			Debug.Log("showing subObjective areabar for RemoveIceObjective"+temp.NumberOFBlockToRemove+temp.TotalBlocks);
+			RemoveIceObjective iceObjective=subObjective.GetComponent<RemoveIceObjective>();
+			Debug.Log("showing subObjective areabar for RemoveIceObjective"+iceObjective.NumberOFBlockToRemove+iceObjective.TotalBlocks);
 			
 			if(areaBar!=null)
 			{
 				Vector3 scale=areaBar.rectTransform.localScale;
-				// The float casts avoid integer division. For example, 3 blocks of 12 gives a bar
+				// The float cast avoids integer division. For example, 3 blocks of 12 gives a bar
 				// scale.x of 0.25.
-				float temp1=(float)temp.NumberOFBlockToRemove/(float)temp.TotalBlocks;
-				Debug.Log("float val:"+temp1);
-				scale.x=temp1;
+				float blocksLeftFraction=(float)iceObjective.NumberOFBlockToRemove/iceObjective.TotalBlocks;
+				Debug.Log("float val:"+blocksLeftFraction);
+				scale.x=blocksLeftFraction;
 				areaBar.rectTransform.localScale=scale;	 
 			}
 		}
@@ -57,19 +57,18 @@ public class SubObjectiveTrigger : MonoBehaviour {
 		
 		if(levelObject.GetType().Name=="RemoveIceObjective")
 		{
-			RemoveIceObjective temp=subObjective.GetComponent<RemoveIceObjective>();
+			RemoveIceObjective iceObjective=subObjective.GetComponent<RemoveIceObjective>();
 			// The label changes even when there is no next area, but the bar is only resized when
 			// next exists.
-			areaText.text = temp.nextAreaName;
-			if(temp.next!=null)
+			areaText.text = iceObjective.nextAreaName;
+			if(iceObjective.next!=null)
 			{
-				RemoveIceObjective temp1=temp.next.GetComponent<RemoveIceObjective>();
-				Debug.Log("setting next:"+temp1.TotalBlocks+temp1.NumberOFBlockToRemove);
+				RemoveIceObjective nextObjective=iceObjective.next.GetComponent<RemoveIceObjective>();
+				Debug.Log("setting next:"+nextObjective.TotalBlocks+nextObjective.NumberOFBlockToRemove);
 				if(areaBar!=null)
 				{
 					Vector3 scale=areaBar.rectTransform.localScale;
-					float temp2=(float)temp1.NumberOFBlockToRemove/(float)temp1.TotalBlocks;
-					scale.x=temp2;
+					scale.x=(float)nextObjective.NumberOFBlockToRemove/nextObjective.TotalBlocks;
 					areaBar.rectTransform.localScale=scale;	 
 				}
 			}
