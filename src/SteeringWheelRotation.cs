@@ -14,8 +14,6 @@ public class SteeringWheelRotation: MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		Vector3 pos = steeringTransform.localEulerAngles;
-
 		// Absolute angle set each frame. For example, steerInput 0.5 with steerAngle 180 gives 90
 		// degrees around Y.
 		steeringTransform.localEulerAngles  = new Vector3(0 , steerAngle *rcccnt.steerInput  , 0);

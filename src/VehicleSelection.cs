@@ -31,7 +31,7 @@ public class VehicleSelection : MonoBehaviour {
 
 	Transform GetCurrentVehicleLocationTransform()
 	{
-		return vehcileLocationTransforms[(int)currentVehicle];
+		return vehcileLocationTransforms[currentVehicle];
 	}
 
 	/// <summary>
