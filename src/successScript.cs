@@ -37,16 +37,16 @@ public class successScript : MonoBehaviour {
 
 	public void nextLevel(GameObject sender){
         // GetInt returns 0 when the key is absent, so the first press stores 1.
-        var a = PlayerPrefs.GetInt(GameConstants.keyForLevel) + 1;
+        var levelNumber = PlayerPrefs.GetInt(GameConstants.keyForLevel) + 1;
 
         // Wraps after level 10. For example, 10 becomes 1.
-        if (a > 10) {
+        if (levelNumber > 10) {
 
 
-            a = 1;
+            levelNumber = 1;
         }
 
-        PlayerPrefs.SetInt (GameConstants.keyForLevel, a);
+        PlayerPrefs.SetInt (GameConstants.keyForLevel, levelNumber);
         PlayerPrefs.Save();
 
 	}
